@@ -140,7 +140,7 @@ namespace UnityEngine
         /// </summary>
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
         {
-            return Engine.Colliders().Where(c =>
+            return Object.FindObjectsOfType<Collider2D>().Where(c =>
             {
                 Vector2 gap = c.Gap(point);
                 return gap.x * gap.x + gap.y * gap.y <= radius * radius;

@@ -28,7 +28,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
+            foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Send(behaviour, "Start");
@@ -68,19 +68,12 @@ namespace UnityEngine
             Input.Reset();
         }
 
-        internal static List<Collider2D> Colliders()
-        {
-            return scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<Collider2D>().ToList();
-        }
-
-        private static List<MonoBehaviour> Behaviours()
-        {
-            return scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-        }
-
         private static void Broadcast(string message)
         {
-            Behaviours().ForEach(b => Send(b, message));
+            foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                Send(behaviour, message);
+            }
         }
 
         /// <summary>
@@ -101,11 +94,11 @@ namespace UnityEngine
 
         private static void DetectTriggers()
         {
-            List<Collider2D> colliders = Colliders();
+            Collider2D[] colliders = Object.FindObjectsOfType<Collider2D>();
             var now = new HashSet<(Collider2D, Collider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
+            for (int i = 0; i < colliders.Length; i++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
