@@ -41,7 +41,7 @@ public class Character22 : Unit
 
     private float lastVelocity;
 
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
 
@@ -134,7 +134,7 @@ public class Character22 : Unit
     {
         // The previous frame's values are kept before sampling, because the ground test compares
         // two consecutive frames.
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
         previousY = lastY;
         lastY = rigidbody.position.y;
@@ -147,7 +147,7 @@ public class Character22 : Unit
         }
         // This replaces the CheckGround result. Grounded means vertical speed is zero after not
         // rising, or Y is unchanged since the last frame.
-        if (lastVelocity == 0 && previosVelocity <= 0 || lastY == previousY)
+        if (lastVelocity == 0 && previousVelocity <= 0 || lastY == previousY)
         {
             isGrounded = true;
         }

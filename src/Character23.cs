@@ -39,7 +39,7 @@ public class Character23 : Unit
 
     private float lastVelocity;
 
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
 
@@ -126,7 +126,7 @@ public class Character23 : Unit
     {
         // The previous frame's values are stored first, because the ground test compares two
         // frames.
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
         previousY = lastY;
         lastY = rigidbody.position.y;
@@ -141,7 +141,7 @@ public class Character23 : Unit
         }
         // This overrides CheckGround: no vertical speed after not rising, or an unchanged Y,
         // counts as grounded.
-        if (lastVelocity == 0 && previosVelocity <= 0 || lastY == previousY)
+        if (lastVelocity == 0 && previousVelocity <= 0 || lastY == previousY)
         {
             isGrounded = true;
         }

@@ -38,7 +38,7 @@ public class Character25 : Unit
 
     private float lastVelocity;
 
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
 
@@ -112,7 +112,7 @@ public class Character25 : Unit
     {
         // The old values shift before new ones are read, because grounding compares consecutive
         // frames.
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
         previousY = lastY;
         lastY = rigidbody.position.y;
@@ -124,7 +124,7 @@ public class Character25 : Unit
         }
         // This replaces the CheckGround result: zero vertical speed after not rising, or an
         // unchanged Y, counts as ground.
-        if (lastVelocity == 0 && previosVelocity <= 0 || lastY == previousY)
+        if (lastVelocity == 0 && previousVelocity <= 0 || lastY == previousY)
         {
             isGrounded = true;
         }

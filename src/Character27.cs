@@ -40,7 +40,7 @@ public class Character27 : Unit
 
     private float lastVelocity;
 
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
 
@@ -115,7 +115,7 @@ public class Character27 : Unit
     private void Update()
     {
         // The previous values are stored before sampling, because grounding compares two frames.
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
         previousY = lastY;
         lastY = rigidbody.position.y;
@@ -126,7 +126,7 @@ public class Character27 : Unit
         }
         // This overrides CheckGround: zero vertical speed after not rising, or an unchanged Y,
         // counts as grounded.
-        if (lastVelocity == 0 && previosVelocity <= 0 || lastY == previousY)
+        if (lastVelocity == 0 && previousVelocity <= 0 || lastY == previousY)
         {
             isGrounded = true;
         }

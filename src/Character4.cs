@@ -26,7 +26,7 @@ public class Character4 : Unit
     private AudioSource jumpSound;
 
     private float lastVelocity;
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
     private float previousY;
@@ -111,7 +111,7 @@ public class Character4 : Unit
     {
         // Each previous value is shifted out before the new sample, so each pair spans one frame.
         // Awake seeds the first sample.
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
 
         previousY = lastY;
@@ -127,7 +127,7 @@ public class Character4 : Unit
 
         // Grounded means zero vertical velocity after a frame that was not rising, or no change in
         // Y between frames. This overwrites the value CheckGround set in FixedUpdate.
-        if ((lastVelocity == 0.0f && previosVelocity <= 0.0f) || lastY == previousY)
+        if ((lastVelocity == 0.0f && previousVelocity <= 0.0f) || lastY == previousY)
         {
             isGrounded = true;
         }

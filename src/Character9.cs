@@ -25,7 +25,7 @@ public class Character9 : Unit
     private AudioSource jumpSound;
 
     private float lastVelocity;
-    private float previosVelocity;
+    private float previousVelocity;
 
     private float lastY;
     private float previousY;
@@ -114,7 +114,7 @@ public class Character9 : Unit
     // Update is called once per frame
     private void Update()
     {
-        previosVelocity = lastVelocity;
+        previousVelocity = lastVelocity;
         lastVelocity = rigidbody.velocity.y;
 
         previousY = lastY;
@@ -129,7 +129,7 @@ public class Character9 : Unit
 
         // Grounded when vertical velocity is zero after a frame that was not rising, or when Y did
         // not change.
-        if ((lastVelocity == 0.0f && previosVelocity <= 0.0f) || lastY == previousY)
+        if ((lastVelocity == 0.0f && previousVelocity <= 0.0f) || lastY == previousY)
         {
             isGrounded = true;
         }
