@@ -28,8 +28,8 @@ public class Control5 : MonoBehaviour
 
     private void ClickPalec()
     {
-        // First click hides the sprite and closes the exit. The next click shows it and reopens
-        // the exit.
+        // First click hides the sprite and opens the exit. The next click shows it and closes
+        // the exit again.
         if (!controlActivate)
         {
             sprite.color = new Color(1, 1, 1, 0);

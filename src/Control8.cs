@@ -30,8 +30,8 @@ public class Control8 : MonoBehaviour
 
         if (unit && deadTank)
         {    
-            // First hit hides the sprite and closes the exit. The second shows it and reopens the
-            // exit.
+            // First hit hides the sprite and opens the exit. The second shows it and closes the
+            // exit again.
             if (!controlActivate)
             {
                 sprite.color = new Color(1, 1, 1, 0);
@@ -50,7 +50,7 @@ public class Control8 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Reset reopens the exit and restores the visible, inactive state.
+        // Reset closes the exit and restores the visible, inactive state.
         if (Data.closeDoor1 > 0)
         {
             Data.closeDoor1 = 0;
